@@ -50,8 +50,12 @@ namespace DynamicColumns.Attached
         private static void HelperChanged(DependencyObject d,
             DependencyPropertyChangedEventArgs e)
         {
-            // Acts only when the target is a RadGridView and the new value is a helper, so
-            // clearing the property does nothing.
+            // A replaced or cleared helper stops handling the grid's column generation; a new
+            // helper takes it over.
+            if (d is RadGridView && e.OldValue is RadGridViewDataHelper)
+            {
+                ((RadGridView) d).AutoGeneratingColumn -= ((RadGridViewDataHelper) e.OldValue).RadGridView_AutoGeneratingColumn;
+            }
             if (d is RadGridView && e.NewValue is RadGridViewDataHelper)
             {
                 var helper = (RadGridViewDataHelper) e.NewValue;
