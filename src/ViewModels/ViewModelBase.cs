@@ -88,9 +88,8 @@ namespace DynamicColumns.ViewModels
         {
             if (e.NewItems != null && e.NewItems.Count > 0) {
                 foreach (var newItem in e.NewItems) {
-                    var item = newItem;
-                    if (item is V) {
-                        var viewModel = (V) item;
+                    if (newItem is V) {
+                        var viewModel = (V) newItem;
                         Register(viewModel, handler);
                     }
                 }
@@ -98,9 +97,8 @@ namespace DynamicColumns.ViewModels
 
             if (e.OldItems != null && e.OldItems.Count > 0) {
                 foreach (var oldItem in e.OldItems) {
-                    var item = oldItem;
-                    if (item is V) {
-                        var viewModel = (V) item;
+                    if (oldItem is V) {
+                        var viewModel = (V) oldItem;
                         Unregister(viewModel, handler);
                     }
                 }
