@@ -99,8 +99,7 @@ namespace DynamicColumns.Attached
         private void Initialize(RadGridView radGridView)
         {
             this.radGridView = radGridView;
-            this.radGridView.AutoGeneratingColumn +=
-                new System.EventHandler<GridViewAutoGeneratingColumnEventArgs>(RadGridView_AutoGeneratingColumn);
+            this.radGridView.AutoGeneratingColumn += RadGridView_AutoGeneratingColumn;
         }
     }
 }
