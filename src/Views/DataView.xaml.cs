@@ -14,8 +14,8 @@ namespace DynamicColumns.Views
 
         private void TextBlock_Loaded(object sender, RoutedEventArgs e)
         {
-            var key = (sender as TextBlock).DataContext as GridViewCell;
-            var value = key.Value;
+            var cell = (sender as TextBlock).DataContext as GridViewCell;
+            var value = cell.Value;
         }
 
         /// <summary>
